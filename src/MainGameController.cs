@@ -120,6 +120,8 @@ public class MainGameController : MonoBehaviour
 			GetComponent<AudioSource>().Play(); 
 			isAudioPlayNow = true;
 		}
+		else
+			isSound = 0;
 
 		countCurrentLevelUnsuccess = PlayerPrefs.GetInt(MadLevelManager.MadLevel.currentLevelName);
 
@@ -135,8 +137,10 @@ public class MainGameController : MonoBehaviour
 			isLevelsTwo = true;
 
 		}
-		DefineLevel2 ();
-		DefineLevel();
+		if (isLevelsTwo)
+			DefineLevel2 ();
+		else
+			DefineLevel();
 		CameraSet (PlayerPrefs.GetInt ("cameraParams"));
 
 		for (int i = 0; i < 25; i++) {
@@ -196,7 +200,7 @@ public class MainGameController : MonoBehaviour
 		if (Time.time > nextDropMagnet)
 		{
 			nextDropMagnet = isLastLevel ? Time.time + UnityEngine.Random.Range(40, 55)  : Time.time +  UnityEngine.Random.Range(40, 45);   
-			GenerateAndDropGameobjectOnTerrain(goClock);
+			GenerateAndDropGameobjectOnTerrain(goMagnet);
 		}
 		
 		if(showInstructions && Time.time > timeShowInstructions)
@@ -863,7 +867,7 @@ public class MainGameController : MonoBehaviour
 			GenMultiChildren(targetCountCollectedPonies);
 			
 			targetCountStars = 5;
-			GenMultiChildren(targetCountCollectedPonies);
+			GenMulti(goStar, targetCountStars, 0.1f, 0.1f, 0.15f, 0.1f);
 			
 			mt = DefineLevelTimer(65);
 			DefineInstructions(targetCountCollectedPonies, mt, targetCountStars);

@@ -57,6 +57,8 @@ public class MainMenuController : MonoBehaviour
 			GetComponent<AudioSource>().Play(); 
 			isAudioPlayNow = true; 
 		}
+		else
+			isSound = 0; 
 		
 		
 		

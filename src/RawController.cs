@@ -13,6 +13,8 @@ public class RawController : MonoBehaviour {
     
     void Update () {
         if (isRawActive) {
+            if (!goTarget && list_targets.Count > 0)
+                goTarget = list_targets [0];
             if(goTarget) {
                 Vector3 vectorToTarget = goTarget.transform.position - transform.position;                
                 // Turn rate is capped at 10 radians per second, about 0.17 radians per frame at 60

@@ -33,7 +33,7 @@ public class SoundMusicController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(SnakeController.isSound == true)
+        if(PlayerPrefs.GetInt("isSound") == 1)
         {
             if (!audioSource.isPlaying)
             {

@@ -35,12 +35,8 @@ public static class Example
 		Host.AddScene ("Menu", BuildMenu);
 		Host.AddScene ("LevelsMenu", BuildLevelsMenu);
 		Host.AddScene ("Game", BuildGame);
-		if (!MadLevel.levelNames.Any ()) {
-			for (int i = 1; i <= 30; i++)
-				MadLevel.AddLevel ("Level" + i, "Game");
-			for (int i = 1; i <= 50; i++)
-				MadLevel.AddLevel ("Conf2Lev" + i, "Game");
-		}
+		MadLevel.Configure (Enumerable.Range (1, 30).Select (i => "Level" + i).Concat (Enumerable.Range (1, 50).Select (i => "Conf2Lev" + i))
+			.Select (level => new KeyValuePair<string, string> (level, "Game")).ToList ());
 		Host.LoadScene ("Menu");
 	}
 

@@ -7,20 +7,14 @@ namespace MadLevelManager
 {
 	public static class MadLevel
 	{
-		static readonly List<KeyValuePair<string, string>> configuration = new List<KeyValuePair<string, string>> ();
+		static List<KeyValuePair<string, string>> configuration = new List<KeyValuePair<string, string>> ();
 		static string chosenLevel;
 
-		// The host's level configuration: each level with the scene it is played in.
-		public static void AddLevel (string levelName, string sceneName)
+		// The host's level configuration, in order: each level with the scene it is played in.
+		public static void Configure (List<KeyValuePair<string, string>> levels)
 		{
-			configuration.Add (new KeyValuePair<string, string> (levelName, sceneName));
-		}
-
-		public static IEnumerable<string> levelNames {
-			get {
-				foreach (KeyValuePair<string, string> level in configuration)
-					yield return level.Key;
-			}
+			configuration = levels;
+			chosenLevel = null;
 		}
 
 		// The chosen level while its scene is loaded, else the first level of the loaded scene.

@@ -15,6 +15,8 @@ static class Play
 		if (prefs != null)
 			File.WriteAllText (path, File.ReadAllText (Path.Combine (AppContext.BaseDirectory, "profile.txt")) + prefs.Replace (' ', '\n') + "\n");
 		UnityEngine.Random.InitState (seed);
+		// As a new start of the program: the one static that no level start resets.
+		MainGameController.coinsAlreadyDropped = 0;
 		Do ("");
 		Example.Start (path);
 	}
@@ -31,8 +33,17 @@ static class Play
 		} finally {
 			Console.SetOut (before);
 		}
+		System.IO.File.AppendAllText ("/tmp/playlog.txt", string.Join (" / ", commands) + "\n" + output + "\n");
 		Assert.DoesNotContain ("[exception]", output.ToString ());
 		return output.ToString ();
+	}
+
+	// Touches the first COUNT foals (all Foal1 where only Foal1 is unlocked) and leads them home.
+	public static string Bring (int count, string foal = "Foal1(Clone)")
+	{
+		for (int k = 1; k <= count; k++)
+			Do ("touch " + foal + "#" + k);
+		return Do ("touch House", "run 8");
 	}
 
 	// From the menu into a level through the levels menu.

@@ -9,11 +9,19 @@ using Xunit;
 static class Play
 {
 	// PREFS lines "key=value"; null starts from the example's starting profile.
-	public static void Start (string prefs = "needTutorial=1\nisSound=1", int seed = 1)
+	public static void Start (string prefs = "needTutorial=1 isSound=1", int seed = 1)
 	{
-		string path = Path.Combine (Path.GetTempPath (), "pony-prefs-" + Guid.NewGuid () + ".txt");
+		path = Path.Combine (Path.GetTempPath (), "pony-prefs-" + Guid.NewGuid () + ".txt");
 		if (prefs != null)
 			File.WriteAllText (path, File.ReadAllText (Path.Combine (AppContext.BaseDirectory, "profile.txt")) + prefs.Replace (' ', '\n') + "\n");
+		Restart (seed);
+	}
+
+	static string path;
+
+	// The program started again on the same PlayerPrefs file.
+	public static void Restart (int seed = 1)
+	{
 		UnityEngine.Random.InitState (seed);
 		// As a new start of the program: the one static that no level start resets.
 		MainGameController.coinsAlreadyDropped = 0;
@@ -33,7 +41,6 @@ static class Play
 		} finally {
 			Console.SetOut (before);
 		}
-		System.IO.File.AppendAllText ("/tmp/playlog.txt", string.Join (" / ", commands) + "\n" + output + "\n");
 		Assert.DoesNotContain ("[exception]", output.ToString ());
 		return output.ToString ();
 	}

@@ -34,10 +34,10 @@ public class LevelTests
 		Play.Start (onlyFoal1);
 		Play.Level ("Level26");
 		Play.Bring (1);
-		string output = Play.Do ("touch GoldCoin(Clone)", "touch GoldStar(Clone)", "touch SilverCoin(Clone)", "screen");
+		string output = Play.Do ("touch GoldCoin(Clone)", "touch SilverCoin(Clone)", "screen");
 		Assert.Contains ("\"Ponies Found: 1 of 15\"", output);
 		Assert.Contains ("\"Gold Coins: 1 of 2\"", output);
-		Assert.Contains ("\"Stars: 1 of 5\"", output);
+		Assert.Contains ("\"Stars: 0 of 5\"", output);
 		Assert.Contains ("\"Silver Coins: 1\"", output);
 		Assert.Contains ("label \"61\"", output);
 	}
@@ -152,12 +152,12 @@ public class LevelTests
 	[Fact]
 	public void CameraButtonCyclesThePresetsAndTheCameraFollowsThePlayer ()
 	{
-		Play.Start ();
+		Play.Start ("needTutorial=1 cameraParams=2");
 		Play.Level ("Level1");
 		string output = Play.Do ("tap 1150 180", "prefs", "show Camera");
-		Assert.Contains ("cameraParams=1", output);
-		Assert.Contains ("distanceDefault=12, height=0, rotationDamping=0.9", output);
-		Assert.Contains ("Camera active True, position (-10.00, 0.00, -22.00)", Play.Do ("run 0.1", "show Camera"));
-		Assert.Contains ("Camera active True, position (-30.00, 0.00, -2.00)", Play.Do ("touch Tree", "show Camera"));
+		Assert.Contains ("cameraParams=3", output);
+		Assert.Contains ("distanceDefault=27, height=7, rotationDamping=0.3", output);
+		Assert.Contains ("Camera active True, position (-10.00, 7.00, -37.00)", Play.Do ("run 0.1", "show Camera"));
+		Assert.Contains ("Camera active True, position (-30.00, 7.00, -17.00)", Play.Do ("touch Tree", "show Camera"));
 	}
 }

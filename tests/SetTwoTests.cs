@@ -46,7 +46,7 @@ public class SetTwoTests
 		Assert.Contains ("isPlayerInTeddyHomeCollider=True", output);
 		output = Play.Do ("run 9", "show PlayerSetup", "click ButtonMagic", "show Teddy", "show PlayerSetup");
 		Assert.Contains ("magicLoadTime=10, isMagicLoaded=True", output);
-		Assert.Contains ("isPlayerInTeddyHomeCollider=False", output);
+		Assert.Contains ("position (100.20, 0.00, 20.00), rotation (0.00, 0.00, 0.00)\n  BotController: isPlayerInTeddyHomeCollider=False", output);
 		Assert.Contains ("magicLoadTime=10, isMagicLoaded=False", output);
 		Assert.Contains ("ButtonMagic active False", Play.Do ("key Q", "show ButtonMagic"));
 

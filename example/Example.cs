@@ -91,7 +91,7 @@ public static class Example
 			foreach (string drawn in Host.drawn)
 				Console.WriteLine ("  " + drawn);
 			Console.WriteLine ("  fog " + RenderSettings.fogColor);
-			Console.WriteLine ("  shader keywords " + string.Join (" ", new[] { "WATER_VERTEX_DISPLACEMENT_ON", "WATER_VERTEX_DISPLACEMENT_OFF" }.Where (Shader.IsKeywordEnabled)));
+			Console.WriteLine ("  shader keywords " + string.Join (" ", Host.ShaderKeywords));
 			break;
 		case "show":
 			foreach (GameObject each in Host.Objects.Where (g => g.name == rest))

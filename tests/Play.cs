@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -25,7 +24,6 @@ static class Play
 		UnityEngine.Random.InitState (seed);
 		// As a new start of the program: the one static that no level start resets.
 		MainGameController.coinsAlreadyDropped = 0;
-		Do ("");
 		Example.Start (path);
 	}
 
@@ -46,10 +44,10 @@ static class Play
 	}
 
 	// Touches the first COUNT foals (all Foal1 where only Foal1 is unlocked) and leads them home.
-	public static string Bring (int count, string foal = "Foal1(Clone)")
+	public static string Bring (int count)
 	{
 		for (int k = 1; k <= count; k++)
-			Do ("touch " + foal + "#" + k);
+			Do ("touch Foal1(Clone)#" + k);
 		return Do ("touch House", "run 8");
 	}
 

@@ -16,7 +16,9 @@ public class SceneTests
 		output = Play.Do ("touch Tree", "run 0.1", "show Bush", "touch Pit", "show PlayerSetup");
 		Assert.Contains ("Renderer (disabled)", output);
 		Assert.Contains ("PlayerSetup active True, position (-10.00, 0.00, -10.00)", output);
-		Assert.Contains ("[scene] LevelsMenu", Play.Do ("touch LevelJump", "run 0.1"));
+		output = Play.Do ("touch LevelJump", "run 0.1", "screen");
+		Assert.Contains ("[scene] LevelsMenu", output);
+		Assert.Contains ("fog RGBA(0.000, 0.000, 0.000, 0.000)", output);
 	}
 
 	[Fact]
@@ -37,8 +39,7 @@ public class SceneTests
 		string output = Play.Do ("screen", "show Water");
 		Assert.Contains ("shader keywords WATER_VERTEX_DISPLACEMENT_ON\n", output);
 		Assert.Contains ("sharedMaterial=WaterMaterial _WorldLightDir=(-0.32, -0.77, 0.56, 0.00)", output);
-		GameObject.Find ("Water").GetComponent<GerstnerDisplace> ().enabled = false;
-		Assert.Contains ("shader keywords WATER_VERTEX_DISPLACEMENT_OFF\n", Play.Do ("screen"));
+		Assert.Contains ("shader keywords WATER_VERTEX_DISPLACEMENT_OFF\n", Play.Do ("key Y", "run 0.1", "screen"));
 
 		Mesh mesh = new Mesh { vertices = new[] { Vector3.zero }, normals = new[] { Vector3.up } };
 		MeshContainer container = new MeshContainer (mesh);

@@ -47,7 +47,10 @@ public class AutoFadeAlternative : MonoBehaviour
 	{
 		if (alpha > 0)
 		{
+			Color before = GUI.color;
+			GUI.color = new Color(before.r, before.g, before.b, alpha);
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fadeTexture);
+			GUI.color = before;
 		}
 	}
 }

@@ -19,8 +19,9 @@ public class MenuTests
 	public void PlayFadesOutThenLoadsTheTutorialOnTheFirstRunAndTheLevelsMenuLater ()
 	{
 		Play.Start (null);
-		string output = Play.Do ("run 0.1", "click ButtonPlay", "screen", "show ButtonPlay");
-		Assert.Contains ("texture Fade", output);
+		Assert.Contains ("texture Fade at (0, 0, 1280, 720) alpha 0.5", Play.Do ("run 0.5", "screen"));
+		string output = Play.Do ("run 0.6", "click ButtonPlay", "screen", "show ButtonPlay");
+		Assert.Contains ("texture Fade at (0, 0, 1280, 720) alpha 0.1", output);
 		Assert.DoesNotContain ("[scene]", output);
 		Assert.Contains ("ButtonPlay active False", output);
 		output = Play.Do ("run 1.2", "show Tutorial");

@@ -15,6 +15,7 @@ using VacuumShaders.CurvedWorld.Water;
 
 public static class Example
 {
+	static readonly string[] gaits = { "Gallop", "Trot", "Tarsus" };
 	static readonly string[] idles = { "Idle", "Start Eating", "Eating", "End Eating", "Attack", "Attack02", "Rearing up (Attack01)", "Simple Idle" };
 
 	public static void Main (string[] args)
@@ -196,8 +197,12 @@ public static class Example
 	static Animation Gaits (GameObject go)
 	{
 		Animation animation = Add<Animation> (go);
-		foreach (string clip in new[] { "Gallop", "Trot", "Tarsus" }.Concat (idles))
+		foreach (string clip in gaits.Concat (idles)) {
 			animation.AddClip (new AnimationClip { name = clip, length = clip.Contains ("Eating") ? 1.5f : 2 }, clip);
+			// The run cycles loop, as a model's are imported; the idles play once.
+			if (gaits.Contains (clip))
+				animation [clip].wrapMode = WrapMode.Loop;
+		}
 		return animation;
 	}
 

@@ -85,7 +85,7 @@ public class LevelTests
 	{
 		Play.Start ();
 		Play.Level ("Level1");
-		string output = Play.Do ("stick 1 0", "run 1", "show PlayerSetup", "show Mother1", "stick 0.3 0", "run 0.1", "show Mother1", "stick 0 0", "run 0.1", "show Mother1");
+		string output = Play.Do ("stick 1 0", "run 1", "show PlayerSetup", "run 2", "show Mother1", "stick 0.3 0", "run 0.1", "show Mother1", "stick 0 0", "run 0.1", "show Mother1");
 		Assert.Contains ("PlayerSetup active True, position (-2.00, 0.00, -10.00), rotation (0.00, 90.00, 0.00)", output);
 		Assert.Contains ("playing=Gallop", output);
 		Assert.Contains ("playing=Trot", output);

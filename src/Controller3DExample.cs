@@ -16,7 +16,11 @@ public class Controller3DExample : MonoBehaviour
 		joysticVertical = Input.GetAxis("Vertical");
 
 		if (MainGameController.gameOver)
+		{
+			// The joystick is hidden while the game is over, so it reads 0.
+			joysticHorizontal = joysticVertical = 0;
 			return;
+		}
 
 		Vector3 direction = new Vector3(joysticHorizontal, 0, joysticVertical);
 		transform.position = transform.position + direction * speed * Time.deltaTime;

@@ -139,9 +139,10 @@ public class LevelTests
 	{
 		Play.Start ();
 		Play.Level ("Level1");
-		string output = Play.Do ("key Escape", "run 5", "screen");
+		string output = Play.Do ("stick 1 0", "key Escape", "run 5", "screen", "show PlayerSetup", "stick 0 0");
 		Assert.Contains ("texture Pause", output);
 		Assert.Contains ("label \"59\"", output);
+		Assert.Contains ("joysticHorizontal=0,", output);
 		Assert.Contains ("label \"55\"", Play.Do ("tap 600 300", "run 4", "screen"));
 		Assert.Contains ("label \"55\"", Play.Do ("key Q", "run 2", "screen"));
 		Assert.Contains ("label \"53\"", Play.Do ("key T", "run 2", "screen"));

@@ -125,6 +125,7 @@ public class MainGameController : MonoBehaviour
 
 		countCurrentLevelUnsuccess = PlayerPrefs.GetInt(MadLevelManager.MadLevel.currentLevelName);
 
+		coinsAlreadyDropped = 0;
 		lastlevelOnTerrainPonies = 0;
 		lastlevelOnTerrainGoldCoins = 0;
 		lastlevelOnTerrainStars = 0;

@@ -50,6 +50,8 @@ public class LevelTests
 		Assert.Contains ("SilverCoin(Clone) x27, Clock(Clone), Heart(Clone), Magnet(Clone)", Play.Do ("run 3", "show Bonuses"));
 		Assert.Contains ("SilverCoin(Clone) x50, Clock(Clone) x3, Heart(Clone) x3, Magnet(Clone) x2", Play.Do ("run 77", "show Bonuses"));
 		Assert.Contains ("SilverCoin(Clone) x50,", Play.Do ("run 6", "show Bonuses"));
+		// The next try starts its own count.
+		Assert.Contains ("SilverCoin(Clone) x27,", Play.Do ("key Escape", "tap 600 400", "run 3.2", "show Bonuses"));
 	}
 
 	[Fact]

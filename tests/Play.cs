@@ -22,8 +22,6 @@ static class Play
 	public static void Restart (int seed = 1)
 	{
 		UnityEngine.Random.InitState (seed);
-		// As a new start of the program: the one static that no level start resets.
-		MainGameController.coinsAlreadyDropped = 0;
 		Example.Start (path);
 	}
 

@@ -333,7 +333,7 @@ public class MainGameController : MonoBehaviour
 	private void LastLevelWorker()
 	{
 		silverMaxDrop = 5;
-		if(House.countCollectedPonies == lastLevelNextInterstitalShow)
+		if(House.countCollectedPonies >= lastLevelNextInterstitalShow)
 		{
 			lastLevelNextInterstitalShow = lastLevelNextInterstitalShow + UnityEngine.Random.Range(15, 24);
 			if (isReklama)

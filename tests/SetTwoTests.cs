@@ -77,11 +77,14 @@ public class SetTwoTests
 		string output = Play.Do ("run 1", "show Bonuses", "screen");
 		Assert.Contains ("Foal1(Clone) x26, GoldCoin(Clone) x11, GoldStar(Clone) x6", output);
 		Assert.Contains ("This is last SUPER level.", output);
-		output = Play.Bring (20) + Play.Do ("run 4", "screen");
+		// Twenty foals on one spot enter the house in one frame, past the interstitial's mark of 18.
+		for (int k = 2; k <= 20; k++)
+			Play.Do ("touch Foal1(Clone)#1 Foal1(Clone)#" + k);
+		output = Play.Do ("touch Foal1(Clone)#1", "touch House", "run 12", "screen");
 		Assert.Contains ("ads: interstitial shown", output);
 		Assert.DoesNotContain ("texture Win", output);
 		Assert.Contains ("Ponies Found: 20 of 0", output);
-		output = Play.Do ("run 30", "show Bonuses");
+		output = Play.Do ("run 47", "show Bonuses");
 		Assert.Contains ("Heart(Clone) x3", output);
 		Assert.Contains ("Foal1(Clone) x46", output);
 

@@ -132,7 +132,8 @@ public class Tutorial : MonoBehaviour
 		} else 
 		{
 			// anim is only assigned after Process waits 0.1 s, so it can still be null here.
-			if(anim)
+			// Idle starts again only once it has ended.
+			if(anim && !anim.isPlaying)
 			anim.PlayQueued ("Idle", QueueMode.PlayNow);
 		}
 	}

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
 using Xunit;
 
 public class TutorialTests
@@ -26,6 +29,17 @@ public class TutorialTests
 		Assert.Contains ("MainGameController (disabled)", output);
 		Assert.Contains ("CNControlCamera active False", output);
 		Assert.Contains ("Timer active False", output);
+
+		// While stopped the rider's Idle plays on: it starts again once ended, not every frame.
+		Animation rider = GameObject.Find ("PersonModel").GetComponent<Animation> ();
+		FieldInfo startedAt = typeof(Animation).GetField ("startedAt", BindingFlags.NonPublic | BindingFlags.Instance);
+		HashSet<float> starts = new HashSet<float> ();
+		for (int frame = 0; frame < 20; frame++) {
+			starts.Add ((float)startedAt.GetValue (rider));
+			Play.Do ("run 0.05");
+		}
+		Assert.Equal ("Idle", rider.playing);
+		Assert.InRange (starts.Count, 1, 2);
 	}
 
 	[Fact]

@@ -43,11 +43,13 @@ public class MainMenuController : MonoBehaviour
 		{
 			goEN .SetActive(true); 
 			goRU .SetActive(false); 
+			buttonLanguage.GetComponent<Image>().sprite = spriteIsEn; 
 		}
 		else
 		{
 			goEN .SetActive(false); 
 			goRU .SetActive(true); 
+			buttonLanguage.GetComponent<Image>().sprite = spriteIsRu; 
 		}
 		
 		if (PlayerPrefs.GetInt("isSound") == 1)

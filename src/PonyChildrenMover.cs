@@ -69,7 +69,7 @@ public class PonyChildrenMover : MonoBehaviour
 				GetComponent<Animation>().PlayQueued("Trot", QueueMode.PlayNow); 
 			}
 		}
-		else if (forceParam > 0.6f && forceParam < 0.9f ) //Tarsus 
+		else if (forceParam >= 0.6f && forceParam < 0.9f ) //Tarsus 
 		{
 			if (statePlayAnim != 3)
 			{
@@ -78,7 +78,7 @@ public class PonyChildrenMover : MonoBehaviour
 				GetComponent<Animation>().PlayQueued("Tarsus", QueueMode.PlayNow); 
 			}
 		}
-		else if (forceParam > 0.9f && statePlayAnim != 4 ) //Gallop
+		else if (forceParam >= 0.9f && statePlayAnim != 4 ) //Gallop
 		{
 			isStopBeforeIdle = false; 
 			statePlayAnim = 4; 

@@ -13,7 +13,7 @@ public class SoundMusicController : MonoBehaviour
         // reloads.
         if(list_font_music.Count == 0)
         {
-            AudioClip[] audios = (AudioClip[])Resources.LoadAll<AudioClip>("Sounds/");
+            AudioClip[] audios = Resources.LoadAll<AudioClip>("Sounds/");
             foreach (var clip in audios)
             {
                 if (clip.name.Contains("music"))
